@@ -1,0 +1,9 @@
+namespace Zennovik.Core.Activity.Contract.UserManagement.Events
+{
+    using global::UserManagement.Domain.Entities.Common;
+
+    public interface ICreateEmployeeRole : IBaseCommand
+    {
+        EmployeeRole EmployeeRole { get; }
+    }
+}
