@@ -26,7 +26,7 @@ namespace Zennovik.Core.Activity.UserManagement.StateMachineActivities
             // The send endpoint comes from the ConsumeContext payload, which exists only while
             // handling a consumed message.
             var endpoint = await context.GetPayload<ConsumeContext>().GetSendEndpoint(
-                new Uri($"queue:create-employee-role"));
+                new Uri("queue:create-employee-role"));
             // Anonymous object is mapped onto ICreateEmployeeRole by property name; Id and
             // EmployeeRole must match the interface members.
             await endpoint.Send<ICreateEmployeeRole>(new
